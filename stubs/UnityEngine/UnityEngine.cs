@@ -53,17 +53,13 @@ public static class Application
 
 public class Object
 {
-    // The copy takes the parent's position but does not follow it.
+    // The copy takes the parent's position, but is not its child.
     public static GameObject Instantiate(GameObject original, Transform parent = null)
     {
         var copy = new GameObject { tag = original.tag };
         copy.transform.position = (parent ?? original.transform).position;
-        foreach (var component in original.components)
-        {
-            var clone = (Component)component.MemberwiseClone();
-            clone.gameObject = copy;
-            copy.components.Add(clone);
-        }
+        copy.components.AddRange(original.components.Select(c => (Component)c.MemberwiseClone()));
+        copy.components.ForEach(c => c.gameObject = copy);
         return copy;
     }
 
@@ -76,7 +72,6 @@ public class GameObject : Object
     public string tag;
     public readonly Transform transform = new();
     internal readonly List<Component> components = new();
-    internal bool started;
     public bool activeSelf { get; private set; } = true;
 
     public GameObject()
@@ -98,7 +93,7 @@ public class GameObject : Object
 
     internal void Send(string message, params object[] args)
     {
-        foreach (var component in components.ToList())
+        foreach (var component in components)
             if (activeSelf)
                 component.GetType().GetMethod(message, BindingFlags.NonPublic | BindingFlags.Instance)?.Invoke(component, args);
     }
@@ -146,20 +141,18 @@ public class MonoBehaviour : Component
     }
 }
 
-// The stand-in's own: Unity has no such call. One fixed step of the scene's active objects.
+// The stand-in's own, not Unity's: one fixed step of the scene's active objects.
 public static class Engine
 {
     public static List<GameObject> scene = new();
+    private static readonly HashSet<GameObject> _started = new();
     private static readonly HashSet<(Collider2D, Collider2D)> _touching = new();
 
     public static void Tick()
     {
         var live = scene.Where(o => o.activeSelf).ToList();
-        foreach (var o in live.Where(o => !o.started))
-        {
-            o.started = true;
+        foreach (var o in live.Where(_started.Add))
             o.Send("Start");
-        }
         live.ForEach(o => o.Send("FixedUpdate"));
         var colliders = scene.SelectMany(o => o.components.OfType<Collider2D>()).ToList();
         foreach (var body in colliders.Where(c => c.GetComponent<Rigidbody2D>() != null && c.gameObject.activeSelf))
