@@ -4,6 +4,7 @@ public class ButtonScript : MonoBehaviour
 {
     public GameObject door;
     private DoorScript _doorScript;
+    private int _pressing;
 
     // Start is called before the first frame update
     private void Start()
@@ -13,11 +14,12 @@ public class ButtonScript : MonoBehaviour
 
     private void OnTriggerEnter2D(Collider2D other)
     {
+        _pressing++;
         _doorScript.AddActiveButton(this);
     }
 
     private void OnTriggerExit2D(Collider2D other)
     {
-        _doorScript.RemoveActiveButton(this);
+        if (--_pressing == 0) _doorScript.RemoveActiveButton(this);
     }
 }
