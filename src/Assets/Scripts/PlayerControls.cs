@@ -33,7 +33,7 @@ public class PlayerControls : MonoBehaviour
         if (moveHorizontal == 0 && moveVertical == 0 && Input.GetMouseButton(0))
         {
             var pos = Camera.main.ScreenToWorldPoint(Input.mousePosition) -
-                      transform.gameObject.transform.position;
+                      transform.position;
             moveHorizontal = pos.x;
             moveVertical = pos.y;
         }
