@@ -52,8 +52,8 @@ public class PlayerControls : MonoBehaviour
         {
             var shadow = Instantiate(ShadowPrefab);
             shadow.GetComponent<ShadowPlayerBehaviour>().player = this;
-            var wait = 1f / (1 + ((_nextRespawn / respawn) - 1) / 10f);
-            shadow.GetComponent<SpriteRenderer>().color = new Color(1, 0, 1 - wait, (1 + wait) / 2);
+            var weight = 1f / (1 + ((_nextRespawn / respawn) - 1) / 10f);
+            shadow.GetComponent<SpriteRenderer>().color = new Color(1, 0, 1 - weight, (1 + weight) / 2);
             _nextRespawn += respawn;
         }
 
